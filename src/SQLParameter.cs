@@ -95,7 +95,7 @@ namespace SQLParameter
 				else
 				{
 					//create an array of sqlparams
-					strOutput = "SqlParamater[] " + this.txtCollectionName.Text.Trim() + " = new SqlParamater[" + arrParams.Count.ToString() + "];";
+					strOutput = "SqlParameter[] " + this.txtCollectionName.Text.Trim() + " = new SqlParameter[" + arrParams.Count.ToString() + "];";
 				}
 
 				strOutput += CRLF + CRLF;
@@ -121,7 +121,7 @@ namespace SQLParameter
 						// fill indices 0, 1 and 2, matching the array size of arrParams.Count.
 						iCollectionIndex ++;
 
-						strOutput += this.txtCollectionName.Text.Trim() + "[" + iCollectionIndex.ToString() + "] = " + oParam.sParameterName + ";";
+						strOutput += this.txtCollectionName.Text.Trim() + "[" + iCollectionIndex.ToString() + "] = " + oParam.sVariableName + ";";
 					}
 
 					strOutput += ""+CRLF;
@@ -175,6 +175,9 @@ namespace SQLParameter
 				sConn += ";Initial Catalog = " + oLogin.sDatabase ;
 
 				_oConn = new SqlConnection(sConn);
+
+				// The procedures listed belong to the last connection, which this one replaces.
+				cboProcedures.Items.Clear();
 
 				//open
 				try
@@ -605,8 +608,7 @@ namespace SQLParameter
 
 			//set initial scrollbar based on requirements
 			vScrollBar.Minimum = 0;
-			// The range is fixed regardless of content; with LargeChange 10 the highest reachable
-			// Value is 91, so the panel moves up at most 91 pixels.
+			// _SetScrollbarVisibleState sets the range from the content once controls are added.
 			vScrollBar.Maximum = 100;
 			vScrollBar.SmallChange = 1;
 			vScrollBar.LargeChange = 10;
@@ -678,8 +680,9 @@ namespace SQLParameter
 			// there.
 			this.pnlSlider.Controls.Clear();
 
-			//reset slider height
+			//reset slider height and scroll back to the top
 			pnlSlider.Height = 10;
+			vScrollBar.Value = 0;
 
 			//refresh
 			Invalidate();
@@ -722,6 +725,12 @@ namespace SQLParameter
 
 			// The scrollbar appears only when the stacked controls are taller than this control.
 			vScrollBar.Visible = pnlSlider.Height > this.Height;
+
+			// The highest reachable Value (Maximum - LargeChange + 1) is the height of the panel
+			// below the visible area, so scrolling to the end shows the last control.
+			int iHidden = Math.Max(pnlSlider.Height - this.ClientSize.Height, 0);
+			vScrollBar.Maximum = iHidden + vScrollBar.LargeChange - 1;
+			vScrollBar.Value = Math.Min(vScrollBar.Value, iHidden);
 
 			if (vScrollBar.Visible)
 			{
@@ -775,8 +784,9 @@ namespace SQLParameter
 			}
 
 
-			//set new height of slider
+			//set new height of slider, and the scrollbar to match
 			pnlSlider.Height = iNewHeight;
+			this._SetScrollbarVisibleState();
 
 		}
 

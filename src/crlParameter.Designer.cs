@@ -117,7 +117,7 @@ namespace SQLParameter
             this.txtParameterName.Name = "txtParameterName";
             this.txtParameterName.Size = new System.Drawing.Size(193, 20);
             this.txtParameterName.TabIndex = 1;
-            this.txtParameterName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtParameterName_KeyPress);
+            this.txtParameterName.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtParameterName_KeyUp);
             // 
             // cboDirections
             // 
@@ -148,6 +148,7 @@ namespace SQLParameter
             this.txtVariableName.Size = new System.Drawing.Size(168, 20);
             this.txtVariableName.TabIndex = 14;
             this.txtVariableName.Visible = false;
+            this.txtVariableName.TextChanged += new System.EventHandler(this.txtVariableName_TextChanged);
             // 
             // lblVariableName
             // 

@@ -278,15 +278,25 @@ namespace SQLParameter
         }
 
         /// <summary>
-        /// Handles the KeyPress event of the txtParameterName control.
+        /// Handles the KeyUp event of the txtParameterName control, once the key has changed the text.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
-        /// <param name="e">The <see cref="System.Windows.Forms.KeyPressEventArgs"/> instance containing the event data.</param>
-        private void txtParameterName_KeyPress(object sender, KeyPressEventArgs e) {
+        /// <param name="e">The <see cref="System.Windows.Forms.KeyEventArgs"/> instance containing the event data.</param>
+        private void txtParameterName_KeyUp(object sender, KeyEventArgs e) {
             //  set it
             _sParameterName = txtParameterName.Text.Trim();
 
             _ItemChanged();
+        }
+
+        /// <summary>
+        /// Handles the TextChanged event of the txtVariableName control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
+        private void txtVariableName_TextChanged(object sender, EventArgs e) {
+            //  the output uses the name the user typed
+            _sVariableName = txtVariableName.Text.Trim();
         }
 
         /// <summary>
