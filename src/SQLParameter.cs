@@ -213,12 +213,12 @@ namespace SQLParameter
 							cboProcedures.Items.Add(oRdr["Name"].ToString().ToLower());
 						}
 
-						// Closing here lets _ProcedureSelected reopen the same connection object
-						// for each selection.
-						_oConn.Close();
-
 						cboProcedures.Focus();
 					}
+
+					// Closing here lets _ProcedureSelected reopen the same connection object
+					// for each selection, and leaves none open when there are no procedures.
+					_oConn.Close();
 				}
 			}
 
@@ -243,7 +243,7 @@ namespace SQLParameter
 			//the system tables
 			sSQL = "SELECT syscolumns.Name AS ParamName, systypes.Name as DataType, syscolumns.length " +
 					"FROM syscolumns " + 
-					"INNER JOIN systypes ON syscolumns.xtype = systypes.type  " + 
+					"INNER JOIN systypes ON syscolumns.xusertype = systypes.xusertype  " + 
 					"INNER JOIN sys.procedures P on SysColumns.ID = P.Object_ID " + 
 					"where p.Name = @ProcName order by syscolumns.Name";
 
@@ -674,6 +674,11 @@ namespace SQLParameter
 			// Resetting iTop and the collections with the controls keeps later AddParameter calls
 			// stacking from the top.
 			_iParamaterCount = 0;
+			// Controls.Clear below only removes the controls, so each is disposed to free its handles.
+			foreach (crlParameter oParam in _Parameters)
+			{
+				oParam.Dispose();
+			}
 			_Parameters.Clear();
 			_CheckedParameters.Clear();
 			// The panel height returns to 10, its designer height, so the next adds grow from

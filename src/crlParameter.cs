@@ -113,8 +113,10 @@ namespace SQLParameter
             if (_bSetup) {
                 chkInclude.Checked = true;
 
-                //  bold the label
-                lblVariableName.Font = new Font(lblVariableName.Font, FontStyle.Bold);
+                //  bold the label, once
+                if (!lblVariableName.Font.Bold) {
+                    lblVariableName.Font = new Font(lblVariableName.Font, FontStyle.Bold);
+                }
                 lblVariableName.ForeColor = Color.Red;
             }
         }
@@ -192,8 +194,8 @@ namespace SQLParameter
                     estate = ParameterExpandedStateEventArgs.ExpandedState.Collapsed;
                 }
 
-                //  tells the form that this has changed   
-                if (!bNoEvent) {
+                //  tells the form that this has changed, when it listens
+                if (!bNoEvent && ParameterExpandedStateChanged != null) {
                     ParameterExpandedStateChanged(this, new ParameterExpandedStateEventArgs(estate));
                 }
 
@@ -314,8 +316,10 @@ namespace SQLParameter
                 cstate = ParamaterCheckboxChangedEventArgs.CheckedState.Unchecked;
             }
 
-            //  call the event
-            ParamaterCheckedStateChanged(this, new ParamaterCheckboxChangedEventArgs(cstate));
+            //  call the event, when the form listens
+            if (ParamaterCheckedStateChanged != null) {
+                ParamaterCheckedStateChanged(this, new ParamaterCheckboxChangedEventArgs(cstate));
+            }
         }
     }
 

@@ -6,7 +6,8 @@ using Xunit;
 namespace SQLParameter.Tests
 {
     /// <summary>
-    /// The parameter rows, as frmMain fills them through crlParameterList.AddParameter.
+    /// The parameter rows, as frmMain fills them through crlParameterList.AddParameter, and a row
+    /// placed on its own with no one listening to its events.
     /// </summary>
     public class crlParameterListTests
     {
@@ -72,6 +73,17 @@ namespace SQLParameter.Tests
             csUi.Find<TextBox>(oRow, "txtParameterName").Text = "";
             Assert.Equal(new[] { "Invalid Parameter" }, csUi.Run(() => csUi.Click(picState), oBox => "OK"));
             Assert.Equal(iExpanded, oRow.Height);
+        }
+
+        [Fact]
+        public void Row_OnItsOwn_ExpandsAndTicksWithNoHandlers()
+        {
+            crlParameter oRow = new crlParameter();
+            oRow.sParameterName = "@OrderId";
+            csUi.Click(csUi.Find<PictureBox>(oRow, "picState"));
+
+            Assert.True(oRow.bChecked);
+            Assert.Equal(110, oRow.Height);
         }
 
         [Fact]

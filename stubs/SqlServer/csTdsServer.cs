@@ -20,10 +20,23 @@ namespace SQLParameter.Stubs
 {
     public class csTdsServer
     {
-        //  frmMain._ProcedureSelected's query, compared with its white space folded
-        const string PARAMETER_SQL = "SELECT syscolumns.Name AS ParamName, systypes.Name as DataType, syscolumns.length " +
-            "FROM syscolumns INNER JOIN systypes ON syscolumns.xtype = systypes.type " +
-            "INNER JOIN sys.procedures P on SysColumns.ID = P.Object_ID where p.Name = @ProcName order by syscolumns.Name";
+        //  frmMain._ProcedureSelected's query, compared with its white space folded; the columns that join
+        //  syscolumns to systypes are read from it
+        private static readonly Regex _oParameterSql = new Regex("^" + Regex.Escape("SELECT syscolumns.Name AS ParamName, " +
+            "systypes.Name as DataType, syscolumns.length FROM syscolumns INNER JOIN systypes ON ") +
+            @"syscolumns\.(?<column>xtype|xusertype) = systypes\.(?<type>xtype|xusertype|type)" + Regex.Escape(" INNER JOIN sys.procedures P " +
+            "on SysColumns.ID = P.Object_ID where p.Name = @ProcName order by syscolumns.Name") + "$", RegexOptions.IgnoreCase);
+
+        //  systypes' rows for the types that scripts use: xtype, xusertype and the older storage type;
+        //  sysname shares nvarchar's xtype. A parameter of a type not listed here joins no row.
+        private static readonly string[] SYSTYPE_COLUMNS = { "xtype", "xusertype", "type" };
+        private static readonly Dictionary<string, int[]> _oSysTypes = new Dictionary<string, int[]> {
+            {"bit", new[] {104, 104, 50}}, {"tinyint", new[] {48, 48, 48}}, {"smallint", new[] {52, 52, 52}}, {"int", new[] {56, 56, 56}},
+            {"real", new[] {59, 59, 59}}, {"float", new[] {62, 62, 62}}, {"money", new[] {60, 60, 60}}, {"datetime", new[] {61, 61, 61}},
+            {"char", new[] {175, 175, 47}}, {"varchar", new[] {167, 167, 39}}, {"nchar", new[] {239, 239, 47}},
+            {"nvarchar", new[] {231, 231, 39}}, {"sysname", new[] {231, 256, 39}}, {"binary", new[] {173, 173, 45}},
+            {"varbinary", new[] {165, 165, 37}}
+        };
 
         //  SQL_Latin1_General_CP1_CI_AS, whose order and comparisons ignore case
         private static readonly byte[] COLLATION = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
@@ -258,8 +271,9 @@ namespace SQLParameter.Stubs
 
             csWriter oOut = new csWriter();
             string sProcName;
+            Match oQuery = null;
             if (sProc.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase) && oValues.Count > 0
-                && string.Equals(Regex.Replace(oValues[0], @"\s+", " ").Trim(), PARAMETER_SQL, StringComparison.OrdinalIgnoreCase)
+                && (oQuery = _oParameterSql.Match(Regex.Replace(oValues[0], @"\s+", " ").Trim())).Success
                 && oParams.TryGetValue("@ProcName", out sProcName))
             {
                 List<csParameter> oList;
@@ -267,8 +281,14 @@ namespace SQLParameter.Stubs
                 {
                     oList = new List<csParameter>();
                 }
-                List<string[]> oRows = oList.OrderBy(o => o.sName, StringComparer.InvariantCultureIgnoreCase)
-                    .Select(o => new[] { o.sName, o.sType, o.iLength.ToString() }).ToList();
+                //  each parameter gets a row for every systypes row whose joined column holds its own number
+                int iColumn = Array.IndexOf(SYSTYPE_COLUMNS, oQuery.Groups["column"].Value.ToLower());
+                int iType = Array.IndexOf(SYSTYPE_COLUMNS, oQuery.Groups["type"].Value.ToLower());
+                List<string[]> oRows = (from oParam in oList.OrderBy(o => o.sName, StringComparer.InvariantCultureIgnoreCase)
+                                        where _oSysTypes.ContainsKey(oParam.sType)
+                                        from oType in _oSysTypes
+                                        where oType.Value[iType] == _oSysTypes[oParam.sType][iColumn]
+                                        select new[] { oParam.sName, oType.Key, oParam.iLength.ToString() }).ToList();
                 oOut.Rows(new[] { "ParamName", "DataType", "length" }, oRows, 0);
             }
             else
