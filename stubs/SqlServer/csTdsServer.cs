@@ -286,8 +286,9 @@ namespace SQLParameter.Stubs
                 int iType = Array.IndexOf(SYSTYPE_COLUMNS, oQuery.Groups["type"].Value.ToLower());
                 List<string[]> oRows = (from oParam in oList.OrderBy(o => o.sName, StringComparer.InvariantCultureIgnoreCase)
                                         where _oSysTypes.ContainsKey(oParam.sType)
+                                        let iNumber = _oSysTypes[oParam.sType][iColumn]
                                         from oType in _oSysTypes
-                                        where oType.Value[iType] == _oSysTypes[oParam.sType][iColumn]
+                                        where oType.Value[iType] == iNumber
                                         select new[] { oParam.sName, oType.Key, oParam.iLength.ToString() }).ToList();
                 oOut.Rows(new[] { "ParamName", "DataType", "length" }, oRows, 0);
             }
