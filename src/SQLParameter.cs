@@ -15,7 +15,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
-using Microsoft.SqlServer.Management.Smo;
 
 namespace SQLParameter
 {
