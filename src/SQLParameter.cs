@@ -123,7 +123,7 @@ namespace SQLParameter
 						strOutput += this.txtCollectionName.Text.Trim() + "[" + iCollectionIndex.ToString() + "] = " + oParam.sVariableName + ";";
 					}
 
-					strOutput += ""+CRLF;
+					strOutput += CRLF;
 
 				}
 
@@ -768,10 +768,8 @@ namespace SQLParameter
 
 			//when state has changed, adjust all controls with new controls
 			//and redraw
-			foreach(UserControl pUc in pnlSlider.Controls)
+			foreach(crlParameter oParam in pnlSlider.Controls)
 			{
-				crlParameter oParam = (crlParameter) pUc;
-
 				oParam.Top = iTop;
 
 				//if this is not the one that requested the change the close it
