@@ -646,8 +646,8 @@ namespace SQLParameter
 			
 			//set placement
 			oParam.Left = 0;
-			// Controls stack by accumulated height; with 20-pixel controls the third goes at Top
-			// 40.
+			// Controls stack by accumulated height; with 24-pixel rows the third goes at Top
+			// 48.
 			oParam.Top = iTop;
 			oParam.Width = this.Width - 2;
 
